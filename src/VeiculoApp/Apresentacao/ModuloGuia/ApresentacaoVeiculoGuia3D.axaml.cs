@@ -35,6 +35,8 @@ public partial class ApresentacaoVeiculoGuia3D : Solribex.Apresentacao.Avalonia.
         apresentacaoNavegacaoGuiaMapa3D.ModeloApresentacao.SetMonitorDispositivos(ModeloApresentacao.MonitorDispositivos);
         apresentacaoConfiguracaoGuia.SetMonitorDispositivos(ModeloApresentacao.MonitorDispositivos);
         ModeloApresentacao.MonitorInicializado += OnMonitorInicializado;
+        apresentacaoNavegacaoGuiaMapa3D.ModeloApresentacao.Mapa3DInicializado += OnInitializedMapa3D;
+        comunicacaoSensorAnalogico.Inicializado += OnSensorAnalogicoInitialized;
     }
 
     protected override void OnLoaded(RoutedEventArgs e)
@@ -85,12 +87,12 @@ public partial class ApresentacaoVeiculoGuia3D : Solribex.Apresentacao.Avalonia.
                 // content.
                 ScreenShown.Content = null;
                 ScreenShown.Content = apresentacaoConfiguracaoGuia;
-                apresentacaoConfiguracaoGuia.FuncaoShowScreenConfiguracaoAction(TelasConfiguracaoVeiculoGuia.TelaApresentacaoConfiguracaoGuiaMenu);
+                apresentacaoConfiguracaoGuia.FuncaoShowScreenConfiguracaoAction(TelasConfiguracaoVeiculoGuia.MenuPrincipal);
                 Guia3D.IsVisible = false;
                 break;
             case TelasVeiculoGuia.TelaApresentacaoDadosGuia:
                 ScreenShown.Content = apresentacaoConfiguracaoGuia;
-                apresentacaoConfiguracaoGuia.BotaoDadosTapped();
+                apresentacaoConfiguracaoGuia.FuncaoDados();
                 Guia3D.IsVisible = false;
                 break;
             case TelasVeiculoGuia.TelaApresentacaoOpcoesControlador:

@@ -1,18 +1,18 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
+using Avalonia;
 using Avalonia.Controls;
 using Avalonia.Media;
 using Avalonia.Threading;
 using Solribex.Apresentacao.Avalonia.PopUp.DialogHostComp;
 using Solribex.Apresentacao.Avalonia.PopUp.DialogHostComp.Models;
 using Solribex.Apresentacao.Avalonia.Preview;
-using Solribex.Apresentacao.Graficos.Avalonia;
-using Solribex.Maquina.Cadastro.DominioOperacao.Mensagens;
 using Solribex.Maquina.Controladores.ModeloAplicacao.Veiculo.Enums;
 using Solribex.Maquina.Controladores.Apresentacao.Veiculo.Configuracao.Assets;
 using Solribex.Maquina.Controladores.ModeloAplicacao.Veiculo.ModeloAplicacaoControlador;
 using Solribex.Maquina.Controladores.ModeloApresentacao.Aplicativos.Veiculo.ModuloGuia;
+using PreviewModeloAplicacaoControladorVeiculo = Solribex.Maquina.Controladores.Apresentacao.Veiculo.Aplicativo.Components.NavegacaoComBarraDireitaGuia3D;
 
 namespace Solribex.Maquina.Controladores.Apresentacao.Veiculo.Aplicativo.Components;
 
@@ -151,11 +151,11 @@ public partial class NavegacaoComBarraDireitaGuia3D
         // The offset side is read from the radio buttons. Anything other than left or right,
         // including none checked, falls back to central.
         if (BordaduraEsquerda.IsChecked == true)
-            ModeloApresentacao.ModeloAplicacaoControladorVeiculoGuia.BufferBordadura = BufferBordadura.Esquerdo;
+            ModeloApresentacao.ModeloAplicacaoControladorVeiculoGuia.BufferBordadura = BufferBordadura.BufferEsquerdo;
         else if(BordaduraDireita.IsChecked == true)
-            ModeloApresentacao.ModeloAplicacaoControladorVeiculoGuia.BufferBordadura = BufferBordadura.Direito;
+            ModeloApresentacao.ModeloAplicacaoControladorVeiculoGuia.BufferBordadura = BufferBordadura.BufferDireito;
         else
-            ModeloApresentacao.ModeloAplicacaoControladorVeiculoGuia.BufferBordadura = BufferBordadura.Central;
+            ModeloApresentacao.ModeloAplicacaoControladorVeiculoGuia.BufferBordadura = BufferBordadura.SemBuffer;
         // BufferBordadura is assigned before the start command runs, so the recording starts with
         // the chosen side.
         ModeloApresentacao.ModeloAplicacaoControladorVeiculoGuia.ComandoIniciarBordadura.Execute(null);

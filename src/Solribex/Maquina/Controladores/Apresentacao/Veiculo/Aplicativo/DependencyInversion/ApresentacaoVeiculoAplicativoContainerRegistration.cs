@@ -5,6 +5,7 @@ using Solribex.Maquina.Controladores.Apresentacao.Veiculo.Aplicativo.ModuloNenhu
 using Solribex.Maquina.Controladores.Apresentacao.Veiculo.Aplicativo.ModuloPiloto;
 using Solribex.Maquina.Controladores.Apresentacao.Veiculo.Aplicativo.Components;
 using Solribex.Maquina.Controladores.Apresentacao.Veiculo.Configuracao.DependencyInversion;
+using VeiculoApp.Apresentacao.ModuloGuia;
 
 namespace Solribex.Maquina.Controladores.Apresentacao.Veiculo.Aplicativo.DependencyInversion
 {

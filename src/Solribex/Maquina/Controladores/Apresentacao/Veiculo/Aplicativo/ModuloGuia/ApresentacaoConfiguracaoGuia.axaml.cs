@@ -15,8 +15,10 @@ using Solribex.Maquina.Controladores.GuideConfiguracao.Apresentacao.View.Dados;
 using Solribex.Maquina.Controladores.GuideConfiguracao.Apresentacao.View.Veiculo;
 using Solribex.Maquina.Controladores.ModeloAplicacao.Veiculo.ModeloAplicacaoControlador;
 using Solribex.Maquina.Controladores.ModeloApresentacao.Aplicativos.Veiculo.ModuloGuia;
+using Solribex.Maquina.Dispositivos;
 using Solribex.Maquina.Mensagens.ModuloCapacidade.Aplicativos.Dados;
 using Solribex.Maquina.Mensagens.ModuloControlador.TiposControlador.Dados;
+using VeiculoApp.Apresentacao.ModuloGuia;
 
 namespace Solribex.Maquina.Controladores.Apresentacao.Veiculo.Aplicativo.ModuloGuia;
 
@@ -32,6 +34,7 @@ public partial class ApresentacaoConfiguracaoGuia : UserControl<ModeloApresentac
     private readonly ApresentacaoConfiguracaoDeslocamentoImplementoY apresentacaoConfiguracaoDeslocamentoImplementoY;
     private readonly ApresentacaoListaDeAlarmesVeiculoGuia apresentacaoListaDeAlarmesVeiculoGuia;
     private readonly ApresentacaoConfiguracaoSecao apresentacaoConfiguracaoSecaoVeiculo;
+    private readonly ApresentacaoConfiguracaoRelatorio apresentacaoConfiguracaoRelatorio;
     /// <summary>
     /// Maps each button's NomeBotao to its position in ListaBotoesMenuSub, so the menu methods can
     /// switch buttons by name instead of by index.
@@ -66,6 +69,7 @@ public partial class ApresentacaoConfiguracaoGuia : UserControl<ModeloApresentac
         this.apresentacaoConfiguracaoDeslocamentoDeslocamentoAntenaGps = apresentacaoConfiguracaoDeslocamentoDeslocamentoAntenaGps;
         this.apresentacaoConfiguracaoDeslocamentoImplementoY = apresentacaoConfiguracaoDeslocamentoImplementoY;
         this.apresentacaoListaDeAlarmesVeiculoGuia = apresentacaoListaDeAlarmesVeiculoGuia;
+        this.apresentacaoConfiguracaoRelatorio = apresentacaoConfiguracaoRelatorio;
 
         InitializeComponent();
         // MenuPrincipal falls into the default case, so the content area starts empty. This call
@@ -131,6 +135,21 @@ public partial class ApresentacaoConfiguracaoGuia : UserControl<ModeloApresentac
     /// </summary>
     public Action<TelasVeiculoGuia>? ShowScreenAction { get; set; }
 
+    /// <summary>Inside a guidance module: whether the module's map is the 3D one.</summary>
+    public bool TelaNavegacao3D { get; set; }
+
+    /// <summary>
+    /// Inside a guidance module the model takes the module's monitor, and its Voltar returns to the
+    /// module's map.
+    /// </summary>
+    public void SetMonitorDispositivos(MonitorDispositivos monitorDispositivos)
+    {
+        ModeloApresentacao.SetMonitorDispositivos(monitorDispositivos);
+        ModeloApresentacao.VoltarAoMapa = () => ShowScreenAction?.Invoke(TelaNavegacao3D
+            ? TelasVeiculoGuia.TelaApresentacaoNavegacaoGuiaMapa3D
+            : TelasVeiculoGuia.TelaApresentacaoNavegacaoGuiaMapa2D);
+    }
+
     public string NomeMenuAtual 
     {
         get => nomeMenuAtual;
@@ -159,9 +178,8 @@ public partial class ApresentacaoConfiguracaoGuia : UserControl<ModeloApresentac
     }
     public void FuncaoShowScreenConfiguracaoAction(TelasConfiguracaoVeiculoGuia tela)
     {
-        // Opening a page also closes the side pane. Relatorios leaves the current content and the
-        // pane untouched. Any other value, MenuPrincipal included, clears the content but does not
-        // close the pane.
+        // Opening a page also closes the side pane. Any other value, MenuPrincipal included, clears
+        // the content but does not close the pane.
         switch (tela)
         {
             case TelasConfiguracaoVeiculoGuia.Veiculo:
@@ -195,7 +213,8 @@ public partial class ApresentacaoConfiguracaoGuia : UserControl<ModeloApresentac
                 ExpanderConfiguracoes.IsPaneOpen = false;
                 break;
             case TelasConfiguracaoVeiculoGuia.Relatorios:
-
+                ContentConfiguracao.Content = apresentacaoConfiguracaoRelatorio;
+                ExpanderConfiguracoes.IsPaneOpen = false;
                 break;
             case TelasConfiguracaoVeiculoGuia.ListaAlarmes:
                 ContentConfiguracao.Content = apresentacaoListaDeAlarmesVeiculoGuia;
@@ -358,7 +377,7 @@ public partial class ApresentacaoConfiguracaoGuia : UserControl<ModeloApresentac
         {
             // Asks the host to switch to the guidance app's main menu. Nothing happens if
             // ShowScreenAction is unset.
-            ShowScreenAction?.DynamicInvoke(TelasVeiculoGuia.MenuPrincipal);
+            ShowScreenAction?.DynamicInvoke(TelasVeiculoGuia.TelaApresentacaoOpcoesControlador);
         }
     }
 }

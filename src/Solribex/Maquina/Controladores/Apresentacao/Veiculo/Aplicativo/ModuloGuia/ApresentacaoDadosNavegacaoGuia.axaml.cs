@@ -12,6 +12,7 @@ using Solribex.Maquina.Controladores.Apresentacao.Veiculo.Aplicativo.Resources;
 using Solribex.Apresentacao.Avalonia.PopUp.DialogHostComp;
 using Solribex.Apresentacao.Avalonia.PopUp.DialogHostComp.Models;
 using Avalonia.Media;
+using VeiculoApp.Apresentacao.ModuloGuia;
 
 namespace Solribex.Maquina.Controladores.Apresentacao.Veiculo.Aplicativo.ModuloGuia;
 
@@ -166,11 +167,11 @@ public partial class ApresentacaoDadosNavegacaoGuia : UserControl<ModeloApresent
         // Picks the 3D or 2D screen. If ShowScreenAction is null, nothing happens.
         if(TelaNavegacao3D)
         {
-            ShowScreenAction?.Invoke(TelasVeiculoGuia.Navegacao3D);
+            ShowScreenAction?.Invoke(TelasVeiculoGuia.TelaApresentacaoNavegacaoGuiaMapa3D);
             return;
         }
 
-        ShowScreenAction?.Invoke(TelasVeiculoGuia.Navegacao2D);
+        ShowScreenAction?.Invoke(TelasVeiculoGuia.TelaApresentacaoNavegacaoGuiaMapa2D);
     }
     
     private void FuncaoAlarmes()
@@ -202,7 +203,7 @@ public partial class ApresentacaoDadosNavegacaoGuia : UserControl<ModeloApresent
         
         // Compares the text forms of the results. A null result does not navigate.
         if(result?.ToString() == DialogResult.Yes.ToString())
-            ShowScreenAction?.Invoke(TelasVeiculoGuia.SelecaoAplicacao);
+            ShowScreenAction?.Invoke(TelasVeiculoGuia.TelaApresentacaoOpcoesControlador);
     }
     #endregion
 }

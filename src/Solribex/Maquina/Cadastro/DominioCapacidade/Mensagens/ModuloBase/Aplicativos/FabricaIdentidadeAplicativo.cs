@@ -1,0 +1,8 @@
+using Solribex.Maquina.Mensagens.ModuloCapacidade.Aplicativos.Dados;
+
+namespace Solribex.Maquina.Cadastro.DominioCapacidade.Mensagens.ModuloBase.Aplicativos;
+
+public static class FabricaIdentidadeAplicativo
+{
+    public static readonly IdentidadeAplicativo Veiculo = new("Veículo");
+}

@@ -1,0 +1,11 @@
+using Avalonia.Controls;
+
+namespace Solribex.Maquina.Controladores.Apresentacao.Veiculo.Aplicativo;
+
+public partial class ApresentacaoVeiculoTest : UserControl
+{
+    public ApresentacaoVeiculoTest()
+    {
+        InitializeComponent();
+    }
+}

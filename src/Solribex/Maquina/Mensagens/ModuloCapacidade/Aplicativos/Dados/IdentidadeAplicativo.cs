@@ -1,0 +1,3 @@
+namespace Solribex.Maquina.Mensagens.ModuloCapacidade.Aplicativos.Dados;
+
+public record IdentidadeAplicativo(string Nome);
