@@ -247,7 +247,7 @@ public class ModeloAplicacaoControladorVeiculo : IModeloAplicacaoControladorVeic
     private void MarcarPontoB()
     {
         if (pontoA is not { } a) return;
-        CriarLinha(tipoDeLinha == TipoDeLinha.CurvaAb ? [.. trajeto, PosicaoVeiculo] : [a, PosicaoVeiculo], tipoDeLinha.ToString());
+        CriarLinha(tipoDeLinha == TipoDeLinha.CurvaAb ? AtePosicaoAtual(trajeto) : [a, PosicaoVeiculo], tipoDeLinha.ToString());
     }
 
     /// <summary>A primeira chamada começa a gravar a curva livre; a seguinte a termina e guarda.</summary>
@@ -255,7 +255,7 @@ public class ModeloAplicacaoControladorVeiculo : IModeloAplicacaoControladorVeic
     {
         if (tipoDeLinha == TipoDeLinha.CurvaLivre && trajeto is not null)
         {
-            CriarLinha([.. trajeto, PosicaoVeiculo], tipoDeLinha.ToString());
+            CriarLinha(AtePosicaoAtual(trajeto), tipoDeLinha.ToString());
             return;
         }
 
@@ -271,6 +271,9 @@ public class ModeloAplicacaoControladorVeiculo : IModeloAplicacaoControladorVeic
         else if (CriandoBordadura) BordaduraPausada = !BordaduraPausada;
     }
 
+    /// <summary>O trajeto gravado terminado na posição atual.</summary>
+    private List<Point> AtePosicaoAtual(List<Point> pontos) => pontos[^1] == PosicaoVeiculo ? pontos : [.. pontos, PosicaoVeiculo];
+
     private void CriarLinha(List<Point> pontos, string nome)
     {
         linhaAtual = pontos;
@@ -280,7 +283,7 @@ public class ModeloAplicacaoControladorVeiculo : IModeloAplicacaoControladorVeic
         LinhasGuardadas.Add(new LinhaGuardada($"{nome} {LinhasGuardadas.Count + 1}", pontos.Select(p => new[] { p.X, p.Y }).ToList()));
         GuardarLinhas();
         Notificar(nameof(Linhas));
-        LinhaCriada?.Invoke();
+        Avisar(LinhaCriada);
     }
 
     /// <summary>Começa a gravar a bordadura do lado escolhido em BufferBordadura; a anterior é descartada.</summary>
@@ -300,7 +303,7 @@ public class ModeloAplicacaoControladorVeiculo : IModeloAplicacaoControladorVeic
     {
         if (bordadura.Distinct().Count() < 3)
         {
-            BordaduraNaoCriada?.Invoke();
+            Avisar(BordaduraNaoCriada);
             return;
         }
 
@@ -309,7 +312,7 @@ public class ModeloAplicacaoControladorVeiculo : IModeloAplicacaoControladorVeic
         BordaduraPausada = false;
         BordaduraCriada = true;
         Notificar(nameof(Bordadura));
-        BordaduraFinalizada?.Invoke();
+        Avisar(BordaduraFinalizada);
     }
 
     private void CancelarBordadura()
@@ -331,6 +334,14 @@ public class ModeloAplicacaoControladorVeiculo : IModeloAplicacaoControladorVeic
             BufferBordadura.BufferDireito => posicao - esquerda,
             _ => posicao
         };
+    }
+
+    /// <summary>Os avisos chegam depois que o comando termina, como os do controlador.</summary>
+    private static void Avisar(Action evento)
+    {
+        if (evento is null) return;
+        if (SynchronizationContext.Current is { } contexto) contexto.Post(_ => evento(), null);
+        else evento();
     }
 
     private void GuardarLinhas()
