@@ -4,6 +4,7 @@ using Avalonia.Headless.XUnit;
 using VeiculoApp;
 
 [assembly: AvaloniaTestApplication(typeof(Veiculo.Tests.Inicio))]
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Veiculo.Tests;
 

@@ -23,6 +23,9 @@ public class Programa
     public SessaoDoDispositivo Sessao => Servicos.GetRequiredService<SessaoDoDispositivo>();
     public Registro Registro => Servicos.GetRequiredService<Registro>();
 
+    private static Window anterior;
+
+    /// <summary>Fecha a janela do teste anterior, para que os seus DialogHosts não recebam os diálogos deste.</summary>
     public static async Task<Programa> Iniciar(string trabalho = null, string aplicativo = null)
     {
         var caminho = Path.Combine(Directory.CreateTempSubdirectory().FullName, "registro.json");
@@ -32,6 +35,8 @@ public class Programa
         (registro.TrabalhoSelecionado, registro.AplicativoSelecionado) = (trabalho, aplicativo);
         registro.Salvar();
         var programa = new Programa();
+        anterior?.Close();
+        anterior = programa.Janela;
         programa.Janela.Show();
         programa.Servicos = await App.Iniciar(programa.Janela);
         Atualizar();
