@@ -1,4 +1,4 @@
-// Stand-in for the maker's control library (Solribex.Apresentacao.Avalonia): a SplitView with a toggle button at the pane's outer edge (Tema.axaml).
+// Stand-in for the maker's control library (Solribex.Apresentacao.Avalonia): a SplitView whose toggle button sits at the pane's outer edge (Tema.axaml).
 using Avalonia;
 using Avalonia.Controls;
 using Avalonia.Layout;
@@ -6,22 +6,27 @@ using Avalonia.Media;
 
 namespace Solribex.Apresentacao.Avalonia.Buttons;
 
+/// <summary>IsPaneOpen, Pane, OpenPaneLength, CompactPaneLength, DisplayMode and PanePlacement (Left, Right) are the SplitView's; the empty content lets clicks through.</summary>
 public class ButtonListExpander : SplitView
 {
     static StyledProperty<T> R<T>(string nome, T padrao = default) => AvaloniaProperty.Register<ButtonListExpander, T>(nome, padrao);
 
-    public static readonly StyledProperty<double> VButtonWidthProperty = R("VButtonWidth", 60d);
-    public static readonly StyledProperty<double> VButtonHeightProperty = R("VButtonHeight", 60d);
-    public static readonly StyledProperty<HorizontalAlignment> VButtonHorizontalAlignmentProperty = R("VButtonHorizontalAlignment", HorizontalAlignment.Left);
-    public static readonly StyledProperty<Geometry> VButtonIconProperty = R<Geometry>("VButtonIcon");
-    public static readonly StyledProperty<Geometry> VButtonIconOpenedProperty = R<Geometry>("VButtonIconOpened");
-    public static readonly StyledProperty<IBrush> VButtonIconForegroundProperty = R<IBrush>("VButtonIconForeground", Brushes.White);
-    public static readonly StyledProperty<IBrush> VButtonIconForegroundOpenedProperty = R<IBrush>("VButtonIconForegroundOpened", Brushes.White);
-    public static readonly StyledProperty<double> VButtonIconWidthProperty = R("VButtonIconWidth", double.NaN);
-    public static readonly StyledProperty<double> VButtonIconHeightProperty = R("VButtonIconHeight", double.NaN);
-    public static readonly StyledProperty<IBrush> VButtonNormalBackgroundProperty = R<IBrush>("VButtonNormalBackground", Brushes.Transparent);
-    public static readonly StyledProperty<IBrush> VButtonPointeroverBackgroundProperty = R<IBrush>("VButtonPointeroverBackground", Brushes.Transparent);
-    public static readonly StyledProperty<IBrush> VButtonPressedBackgroundProperty = R<IBrush>("VButtonPressedBackground", Brushes.Transparent);
+    public static readonly StyledProperty<double>
+        VButtonWidthProperty = R("VButtonWidth", 60d),
+        VButtonHeightProperty = R("VButtonHeight", 60d),
+        VButtonIconWidthProperty = R("VButtonIconWidth", double.NaN),
+        VButtonIconHeightProperty = R("VButtonIconHeight", double.NaN);
+    public static readonly StyledProperty<HorizontalAlignment>
+        VButtonHorizontalAlignmentProperty = R("VButtonHorizontalAlignment", HorizontalAlignment.Left);
+    public static readonly StyledProperty<Geometry>
+        VButtonIconProperty = R<Geometry>("VButtonIcon"),
+        VButtonIconOpenedProperty = R<Geometry>("VButtonIconOpened");
+    public static readonly StyledProperty<IBrush>
+        VButtonIconForegroundProperty = R<IBrush>("VButtonIconForeground", Brushes.White),
+        VButtonIconForegroundOpenedProperty = R<IBrush>("VButtonIconForegroundOpened", Brushes.White),
+        VButtonNormalBackgroundProperty = R<IBrush>("VButtonNormalBackground", Brushes.Transparent),
+        VButtonPointeroverBackgroundProperty = R<IBrush>("VButtonPointeroverBackground", Brushes.Transparent),
+        VButtonPressedBackgroundProperty = R<IBrush>("VButtonPressedBackground", Brushes.Transparent);
 
     public double VButtonWidth { get => GetValue(VButtonWidthProperty); set => SetValue(VButtonWidthProperty, value); }
     public double VButtonHeight { get => GetValue(VButtonHeightProperty); set => SetValue(VButtonHeightProperty, value); }

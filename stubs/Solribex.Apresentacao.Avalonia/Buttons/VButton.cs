@@ -1,4 +1,4 @@
-// Stand-in for the maker's control library (Solribex.Apresentacao.Avalonia): a button drawing its icon, image and text, switching them when pressed (Tema.axaml).
+// Stand-in for the maker's control library (Solribex.Apresentacao.Avalonia): a button drawing its icon, image and text, switched to the pressed values while pressed (Tema.axaml).
 using Avalonia;
 using Avalonia.Controls;
 using Avalonia.Layout;
@@ -10,30 +10,39 @@ public class VButton : Button
 {
     static StyledProperty<T> R<T>(string nome, T padrao = default) => AvaloniaProperty.Register<VButton, T>(nome, padrao);
 
-    public static readonly StyledProperty<CornerRadius> VCornerRadiusProperty = R<CornerRadius>("VCornerRadius");
-    public static readonly StyledProperty<double> VFontSizeProperty = R("VFontSize", 20d);
-    public static readonly StyledProperty<string> VTextProperty = R<string>("VText");
-    public static readonly StyledProperty<HorizontalAlignment> VTextHorizontalAlignmentProperty = R("VTextHorizontalAlignment", HorizontalAlignment.Center);
-    public static readonly StyledProperty<VerticalAlignment> VTextVerticalAlignmentProperty = R("VTextVerticalAlignment", VerticalAlignment.Center);
-    public static readonly StyledProperty<Thickness> VTextMarginProperty = R<Thickness>("VTextMargin");
-    public static readonly StyledProperty<IBrush> VNormalBackgroundProperty = R<IBrush>("VNormalBackground", Brushes.Transparent);
-    public static readonly StyledProperty<IBrush> VPressedBackgroundProperty = R<IBrush>("VPressedBackground", Brushes.Transparent);
-    public static readonly StyledProperty<IBrush> VNormalForegroundProperty = R<IBrush>("VNormalForeground", Brushes.White);
-    public static readonly StyledProperty<IBrush> VPressedForegroundProperty = R<IBrush>("VPressedForeground", Brushes.White);
-    public static readonly StyledProperty<IBrush> VNormalBorderBrushProperty = R<IBrush>("VNormalBorderBrush");
-    public static readonly StyledProperty<Geometry> VNormalIconOneProperty = R<Geometry>("VNormalIconOne");
-    public static readonly StyledProperty<Geometry> VPressedIconOneProperty = R<Geometry>("VPressedIconOne");
-    public static readonly StyledProperty<IBrush> VIconNormalForegroundProperty = R<IBrush>("VIconNormalForeground", Brushes.White);
-    public static readonly StyledProperty<IBrush> VIconPressedForegroundProperty = R<IBrush>("VIconPressedForeground", Brushes.White);
-    public static readonly StyledProperty<double> VIconOneWidthProperty = R("VIconOneWidth", double.NaN);
-    public static readonly StyledProperty<double> VIconOneHeightProperty = R("VIconOneHeight", double.NaN);
-    public static readonly StyledProperty<Thickness> VIconOneMarginProperty = R<Thickness>("VIconOneMargin");
-    public static readonly StyledProperty<IImage> VNormalImageOneProperty = R<IImage>("VNormalImageOne");
-    public static readonly StyledProperty<IImage> VPressedImageOneProperty = R<IImage>("VPressedImageOne");
-    public static readonly StyledProperty<double> VImageOneWidthProperty = R("VImageOneWidth", double.NaN);
-    public static readonly StyledProperty<double> VImageOneHeightProperty = R("VImageOneHeight", double.NaN);
-    public static readonly StyledProperty<Thickness> VImageOneMarginProperty = R<Thickness>("VImageOneMargin");
-    public static readonly StyledProperty<HorizontalAlignment> VImageOneHorizontalAlignmentProperty = R("VImageOneHorizontalAlignment", HorizontalAlignment.Center);
+    public static readonly StyledProperty<CornerRadius>
+        VCornerRadiusProperty = R<CornerRadius>("VCornerRadius");
+    public static readonly StyledProperty<double>
+        VFontSizeProperty = R("VFontSize", 20d),
+        VIconOneWidthProperty = R("VIconOneWidth", double.NaN),
+        VIconOneHeightProperty = R("VIconOneHeight", double.NaN),
+        VImageOneWidthProperty = R("VImageOneWidth", double.NaN),
+        VImageOneHeightProperty = R("VImageOneHeight", double.NaN);
+    public static readonly StyledProperty<string>
+        VTextProperty = R<string>("VText");
+    public static readonly StyledProperty<HorizontalAlignment>
+        VTextHorizontalAlignmentProperty = R("VTextHorizontalAlignment", HorizontalAlignment.Center),
+        VImageOneHorizontalAlignmentProperty = R("VImageOneHorizontalAlignment", HorizontalAlignment.Center);
+    public static readonly StyledProperty<VerticalAlignment>
+        VTextVerticalAlignmentProperty = R("VTextVerticalAlignment", VerticalAlignment.Center);
+    public static readonly StyledProperty<Thickness>
+        VTextMarginProperty = R<Thickness>("VTextMargin"),
+        VIconOneMarginProperty = R<Thickness>("VIconOneMargin"),
+        VImageOneMarginProperty = R<Thickness>("VImageOneMargin");
+    public static readonly StyledProperty<IBrush>
+        VNormalBackgroundProperty = R<IBrush>("VNormalBackground", Brushes.Transparent),
+        VPressedBackgroundProperty = R<IBrush>("VPressedBackground", Brushes.Transparent),
+        VNormalForegroundProperty = R<IBrush>("VNormalForeground", Brushes.White),
+        VPressedForegroundProperty = R<IBrush>("VPressedForeground", Brushes.White),
+        VNormalBorderBrushProperty = R<IBrush>("VNormalBorderBrush"),
+        VIconNormalForegroundProperty = R<IBrush>("VIconNormalForeground", Brushes.White),
+        VIconPressedForegroundProperty = R<IBrush>("VIconPressedForeground", Brushes.White);
+    public static readonly StyledProperty<Geometry>
+        VNormalIconOneProperty = R<Geometry>("VNormalIconOne"),
+        VPressedIconOneProperty = R<Geometry>("VPressedIconOne");
+    public static readonly StyledProperty<IImage>
+        VNormalImageOneProperty = R<IImage>("VNormalImageOne"),
+        VPressedImageOneProperty = R<IImage>("VPressedImageOne");
 
     public CornerRadius VCornerRadius { get => GetValue(VCornerRadiusProperty); set => SetValue(VCornerRadiusProperty, value); }
     public double VFontSize { get => GetValue(VFontSizeProperty); set => SetValue(VFontSizeProperty, value); }

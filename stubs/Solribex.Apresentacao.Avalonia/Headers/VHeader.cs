@@ -1,4 +1,4 @@
-// Stand-in for the maker's control library (Solribex.Apresentacao.Avalonia): the top status bar, logo button on the left, two texts beside it (Tema.axaml).
+// Stand-in for the maker's control library (Solribex.Apresentacao.Avalonia): the top status bar, logo button on the left and two texts beside it (Tema.axaml).
 using Avalonia;
 using Avalonia.Controls.Primitives;
 using Avalonia.Layout;
@@ -10,23 +10,29 @@ public class VHeader : TemplatedControl
 {
     static StyledProperty<T> R<T>(string nome, T padrao = default) => AvaloniaProperty.Register<VHeader, T>(nome, padrao);
 
-    public static readonly StyledProperty<double> VHeaderHeightProperty = R("VHeaderHeight", 64d);
-    public static readonly StyledProperty<IBrush> VHeaderBackgroundProperty = R<IBrush>("VHeaderBackground", Brushes.Black);
-    public static readonly StyledProperty<string> VFirstTextProperty = R<string>("VFirstText");
-    public static readonly StyledProperty<string> VSecondTextProperty = R<string>("VSecondText");
-    public static readonly StyledProperty<IBrush> VFirstTextForegroundProperty = R<IBrush>("VFirstTextForeground", Brushes.White);
-    public static readonly StyledProperty<bool> VIsFirstTextVisibleProperty = R("VIsFirstTextVisible", true);
-    public static readonly StyledProperty<bool> VIsSecondTextVisibleProperty = R("VIsSecondTextVisible", true);
-    public static readonly StyledProperty<double> VTextsFontSizeProperty = R("VTextsFontSize", 24d);
-    public static readonly StyledProperty<IBrush> VTextsForegroundProperty = R<IBrush>("VTextsForeground", Brushes.White);
-    public static readonly StyledProperty<double> VTextsWidthProperty = R("VTextsWidth", double.NaN);
-    public static readonly StyledProperty<double> VIconsPartWidthProperty = R("VIconsPartWidth", double.NaN);
-    public static readonly StyledProperty<Geometry> VButtonIconTwoProperty = R<Geometry>("VButtonIconTwo");
-    public static readonly StyledProperty<IBrush> VButtonIconTwoForegroundProperty = R<IBrush>("VButtonIconTwoForeground", Brushes.White);
-    public static readonly StyledProperty<VerticalAlignment> VButtonIconOneVerticalAlignmentProperty = R("VButtonIconOneVerticalAlignment", VerticalAlignment.Center);
-    public static readonly StyledProperty<IBrush> VButtonNormalBackgroundProperty = R<IBrush>("VButtonNormalBackground", Brushes.Transparent);
-    public static readonly StyledProperty<IBrush> VButtonPressedBackgroundProperty = R<IBrush>("VButtonPressedBackground", Brushes.Transparent);
-    public static readonly StyledProperty<double> VButtonSolribexHeightProperty = R("VButtonSolribexHeight", 50d);
+    public static readonly StyledProperty<double>
+        VHeaderHeightProperty = R("VHeaderHeight", 64d),
+        VTextsFontSizeProperty = R("VTextsFontSize", 24d),
+        VTextsWidthProperty = R("VTextsWidth", double.NaN),
+        VIconsPartWidthProperty = R("VIconsPartWidth", double.NaN),
+        VButtonSolribexHeightProperty = R("VButtonSolribexHeight", 50d);
+    public static readonly StyledProperty<IBrush>
+        VHeaderBackgroundProperty = R<IBrush>("VHeaderBackground", Brushes.Black),
+        VFirstTextForegroundProperty = R<IBrush>("VFirstTextForeground", Brushes.White),
+        VTextsForegroundProperty = R<IBrush>("VTextsForeground", Brushes.White),
+        VButtonIconTwoForegroundProperty = R<IBrush>("VButtonIconTwoForeground", Brushes.White),
+        VButtonNormalBackgroundProperty = R<IBrush>("VButtonNormalBackground", Brushes.Transparent),
+        VButtonPressedBackgroundProperty = R<IBrush>("VButtonPressedBackground", Brushes.Transparent);
+    public static readonly StyledProperty<string>
+        VFirstTextProperty = R<string>("VFirstText"),
+        VSecondTextProperty = R<string>("VSecondText");
+    public static readonly StyledProperty<bool>
+        VIsFirstTextVisibleProperty = R("VIsFirstTextVisible", true),
+        VIsSecondTextVisibleProperty = R("VIsSecondTextVisible", true);
+    public static readonly StyledProperty<Geometry>
+        VButtonIconTwoProperty = R<Geometry>("VButtonIconTwo");
+    public static readonly StyledProperty<VerticalAlignment>
+        VButtonIconOneVerticalAlignmentProperty = R("VButtonIconOneVerticalAlignment", VerticalAlignment.Center);
 
     public double VHeaderHeight { get => GetValue(VHeaderHeightProperty); set => SetValue(VHeaderHeightProperty, value); }
     public IBrush VHeaderBackground { get => GetValue(VHeaderBackgroundProperty); set => SetValue(VHeaderBackgroundProperty, value); }

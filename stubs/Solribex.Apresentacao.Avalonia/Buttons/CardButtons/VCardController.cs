@@ -8,14 +8,18 @@ public class VCardController : VButton
 {
     static StyledProperty<T> R<T>(string nome, T padrao = default) => AvaloniaProperty.Register<VCardController, T>(nome, padrao);
 
-    public static readonly StyledProperty<Geometry> VNormalIconProperty = R<Geometry>("VNormalIcon");
-    public static readonly StyledProperty<Geometry> VPressedIconProperty = R<Geometry>("VPressedIcon");
-    public static readonly StyledProperty<IBrush> VNormalTextColorProperty = R<IBrush>("VNormalTextColor", Brushes.White);
-    public static readonly StyledProperty<IBrush> VPressedTextColorProperty = R<IBrush>("VPressedTextColor", Brushes.White);
-    public static readonly StyledProperty<IImage> VNormalImageProperty = R<IImage>("VNormalImage");
-    public static readonly StyledProperty<IImage> VPressedImageProperty = R<IImage>("VPressedImage");
-    public static readonly StyledProperty<double> VImageWidthProperty = R("VImageWidth", double.NaN);
-    public static readonly StyledProperty<double> VImageHeightProperty = R("VImageHeight", double.NaN);
+    public static readonly StyledProperty<Geometry>
+        VNormalIconProperty = R<Geometry>("VNormalIcon"),
+        VPressedIconProperty = R<Geometry>("VPressedIcon");
+    public static readonly StyledProperty<IBrush>
+        VNormalTextColorProperty = R<IBrush>("VNormalTextColor", Brushes.White),
+        VPressedTextColorProperty = R<IBrush>("VPressedTextColor", Brushes.White);
+    public static readonly StyledProperty<IImage>
+        VNormalImageProperty = R<IImage>("VNormalImage"),
+        VPressedImageProperty = R<IImage>("VPressedImage");
+    public static readonly StyledProperty<double>
+        VImageWidthProperty = R("VImageWidth", double.NaN),
+        VImageHeightProperty = R("VImageHeight", double.NaN);
 
     public Geometry VNormalIcon { get => GetValue(VNormalIconProperty); set => SetValue(VNormalIconProperty, value); }
     public Geometry VPressedIcon { get => GetValue(VPressedIconProperty); set => SetValue(VPressedIconProperty, value); }
