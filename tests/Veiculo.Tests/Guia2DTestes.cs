@@ -149,4 +149,39 @@ public class Guia2DTestes
         Assert.False(programa.Sessao.Ativa);
         Assert.Null(programa.Modelo.Controlador);
     }
+
+    [AvaloniaFact]
+    public async Task Linhas_e_bordadura_importadas_da_pasta_de_dados_e_linha_guardada_apagada_com_confirmacao()
+    {
+        var programa = await Programa.AbrirGuia("Guia 2D");
+        var dados = Solribex.Maquina.Controladores.ModeloAplicacao.Veiculo.Registro.PastaDados;
+        Directory.CreateDirectory(Path.Combine(dados, "linhas"));
+        Directory.CreateDirectory(Path.Combine(dados, "bordaduras"));
+        File.WriteAllText(Path.Combine(dados, "linhas", "Divisa.json"), "[[0,0],[0,100]]");
+        File.WriteAllText(Path.Combine(dados, "bordaduras", "Talhao.json"), "[[0,0],[100,0],[100,100]]");
+
+        await programa.Clicar("Tipos de linhas");
+        await programa.Clicar("Importar linhas");
+        programa.Lista.SelectedItem = "Divisa";
+        await programa.Clicar("Importar");
+        Assert.Equal([new Point(0, 0), new Point(0, 100)], programa.Modelo.Linhas.First());
+        await programa.Clicar("ButtonMenuDireito");
+        await programa.Clicar("Bordadura");
+        await programa.Clicar("Mais");
+        await programa.Clicar("Importar");
+        programa.Lista.SelectedItem = "Talhao";
+        await programa.Clicar("Carregar");
+        Assert.Equal(new Point(0, 0), programa.Modelo.Bordadura[^1]);
+        Assert.True(programa.Modelo.BordaduraCriada);
+
+        await programa.Clicar("ButtonMenuDireito");
+        await programa.Clicar("Gerenciar AB");
+        programa.Lista.SelectedIndex = 0;
+        await programa.Clicar("Apagar");
+        await programa.Clicar("BotaoCancelar");
+        Assert.Single(programa.Modelo.LinhasGuardadas);
+        await programa.Clicar("Apagar");
+        await programa.Clicar("BotaoSim");
+        Assert.Empty(Solribex.Maquina.Controladores.ModeloAplicacao.Veiculo.Registro.Carregar().LinhasGuardadas);
+    }
 }

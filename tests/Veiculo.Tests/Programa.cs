@@ -95,6 +95,9 @@ public class Programa
         return programa;
     }
 
+    /// <summary>A lista do popup aberto.</summary>
+    public ListBox Lista => Atualizado(Janela).GetVisualDescendants().OfType<ListBox>().Single(l => l.IsEffectivelyVisible);
+
     private static T Atualizado<T>(T valor)
     {
         Atualizar();

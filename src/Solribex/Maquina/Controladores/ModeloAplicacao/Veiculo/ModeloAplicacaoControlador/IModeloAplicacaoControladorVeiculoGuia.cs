@@ -46,6 +46,7 @@ public interface IModeloAplicacaoControladorVeiculoGuia
     event Action BordaduraNaoCriada;
 
     void SetPerspectiveMode(bool perspectiveMode);
+    void ListarArquivos();
     void Inicializar(ControladorVeiculo controlador);
     void Finalizar();
 }

@@ -183,6 +183,13 @@ public class ModeloAplicacaoControladorVeiculo : IModeloAplicacaoControladorVeic
         Notificar(nameof(Linhas));
     });
 
+    /// <summary>Avisa que as listas de arquivos da pasta de dados devem ser lidas de novo.</summary>
+    public void ListarArquivos()
+    {
+        Notificar(nameof(ArquivosLinhas));
+        Notificar(nameof(ArquivosBordaduras));
+    }
+
     public void SetPerspectiveMode(bool perspectiveMode)
     {
         Definir(ref this.perspectiveMode, perspectiveMode, nameof(PerspectiveMode));

@@ -3,6 +3,7 @@ using Solribex.Maquina.Controladores.Apresentacao.Veiculo.Aplicativo.ModuloPilot
 using Solribex.Maquina.Controladores.Apresentacao.Veiculo.Aplicativo.Resources;
 using Solribex.Maquina.Controladores.GuideConfiguracao.Apresentacao.View;
 using Solribex.Maquina.Controladores.ModeloAplicacao.Veiculo;
+using Solribex.Maquina.Controladores.ModeloAplicacao.Veiculo.Utils;
 using Solribex.Maquina.Mensagens.ModuloOperacao.SessoesDoDispositivo.Dados;
 using VeiculoApp;
 using VeiculoApp.Apresentacao.ModuloGuia;
@@ -28,6 +29,8 @@ public class ModeloApresentacaoOpcoesControladorVeiculo(Registro registro, Sessa
 
     public IEnumerable<EstruturaMenus> Opcoes => Aplicativos.Keys.Select(nome =>
         new EstruturaMenus(nome, nome, GuideResources.IconNavegacao, () => Selecionar(nome), false, true));
+
+    public Comando BtnVoltar => new(navegador.Voltar);
 
     private void Selecionar(string nome)
     {
