@@ -54,7 +54,7 @@ public class TelaInicialTestes
 
         await programa.Clicar("Gerenciar");
         Assert.IsType<ApresentacaoOpcoesControladorVeiculo>(programa.Tela);
-        Assert.Equal(["Seleção de aplicação", "Nenhum", "Piloto guia", "Guia 2D", "Guia 3D"], programa.Textos);
+        Assert.Equal(["Seleção de aplicação", "Nenhum", "Piloto guia", "Guia 2D", "Guia 3D", "Voltar"], programa.Textos);
         await programa.Clicar("Piloto guia");
 
         Assert.IsType<ApresentacaoVeiculoPilotoGuia>(programa.Tela);
