@@ -1,4 +1,7 @@
+using Avalonia.Controls;
 using Avalonia.Headless.XUnit;
+using Avalonia.VisualTree;
+using Solribex.Apresentacao.Avalonia.Buttons;
 using Solribex.Maquina.Controladores.Apresentacao.Veiculo.Aplicativo;
 using Solribex.Maquina.Controladores.Apresentacao.Veiculo.Aplicativo.ModuloGuia;
 using VeiculoApp.Apresentacao.ModuloGuia;
@@ -73,5 +76,21 @@ public class ConfiguracaoEDadosTestes
         await programa.Clicar("Sair Aplicacao");
         await programa.Clicar("BotaoConfirmar");
         Assert.IsType<ApresentacaoOpcoesControladorVeiculo>(programa.Tela);
+    }
+
+    [AvaloniaFact]
+    public async Task Sair_da_configuracao_no_modulo_so_deixa_o_modulo_com_a_confirmacao()
+    {
+        var programa = await Programa.AbrirGuia("Guia 2D");
+        await programa.Clicar("Configuração");
+        var sair = programa.Janela.GetVisualDescendants().OfType<Button>().Single(b => b.IsEffectivelyVisible && b.Name is null && b is VButton { VNormalIconOne: not null });
+        await programa.Clicar(sair);
+        await programa.Clicar("BotaoNao");
+        Assert.IsType<ApresentacaoVeiculoGuia2D>(programa.Tela);
+
+        await programa.Clicar(sair);
+        await programa.Clicar("BotaoSim");
+        Assert.IsType<ApresentacaoOpcoesControladorVeiculo>(programa.Tela);
+        Assert.False(programa.Sessao.Ativa);
     }
 }
