@@ -49,4 +49,21 @@ public class Guia3DTestes
         Assert.IsType<ApresentacaoOpcoesControladorVeiculo>(programa.Tela);
         Assert.False(programa.Sessao.Ativa);
     }
+
+    [AvaloniaFact]
+    public async Task Bordadura_na_barra_3D_gravada_do_lado_esquerdo_e_cancelada_com_confirmacao()
+    {
+        var programa = await Programa.AbrirGuia("Guia 3D");
+        await programa.Clicar("Bordadura");
+        await programa.Clicar("Criar");
+        await programa.Clicar("Esquerda");
+        await programa.Clicar("Criar");
+        programa.Andar(10);
+        Assert.All(programa.Modelo.Bordadura, ponto => Assert.Equal(54, Math.Sqrt(ponto.X * ponto.X + ponto.Y * ponto.Y), 6));
+
+        await programa.Clicar("Cancelar");
+        await programa.Clicar("BotaoSim");
+        Assert.False(programa.Modelo.CriandoBordadura);
+        Assert.True(programa.Janela.GetVisualDescendants().OfType<Avalonia.Controls.Button>().Any(b => b.IsEffectivelyVisible && b is Solribex.Apresentacao.Avalonia.Buttons.VButton { VText: "Criar" }));
+    }
 }
