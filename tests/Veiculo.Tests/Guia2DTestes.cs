@@ -1,9 +1,12 @@
+using System.Globalization;
 using Avalonia;
 using Avalonia.Headless.XUnit;
 using Avalonia.VisualTree;
 using Solribex.Maquina.Cadastro.Mapas.Avalonia.Shapes;
 using Solribex.Maquina.Controladores.Apresentacao.Veiculo.Aplicativo;
 using Solribex.Maquina.Controladores.Apresentacao.Veiculo.Aplicativo.Components;
+using Solribex.Maquina.Controladores.Apresentacao.Veiculo.Aplicativo.Converters;
+using Solribex.Maquina.Controladores.ModeloAplicacao.Veiculo.Enums;
 using VeiculoApp.Apresentacao.ModuloGuia;
 using Xunit;
 
@@ -183,5 +186,15 @@ public class Guia2DTestes
         await programa.Clicar("Apagar");
         await programa.Clicar("BotaoSim");
         Assert.Empty(Solribex.Maquina.Controladores.ModeloAplicacao.Veiculo.Registro.Carregar().LinhasGuardadas);
+    }
+
+    [Fact]
+    public void Conversor_marca_so_o_botao_do_lado_do_modelo()
+    {
+        var conversor = new BufferBordaduraEnumConverter();
+
+        Assert.Equal(true, conversor.Convert(BufferBordadura.BufferDireito, typeof(bool?), "BufferDireito", CultureInfo.InvariantCulture));
+        Assert.Equal(false, conversor.Convert(BufferBordadura.BufferDireito, typeof(bool?), "SemBuffer", CultureInfo.InvariantCulture));
+        Assert.Null(conversor.Convert(BufferBordadura.BufferDireito, typeof(bool?), 1, CultureInfo.InvariantCulture));
     }
 }
