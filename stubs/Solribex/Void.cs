@@ -1,7 +1,4 @@
 // Stand-in for the maker's core library (Solribex): the empty result of screens and commands that return nothing.
 namespace Solribex;
 
-public readonly struct Void
-{
-    public static readonly Void Valor = default;
-}
+public readonly struct Void;

@@ -13,12 +13,9 @@ public class ComunicacaoSensorAnalogico
 
     public event EventHandler Inicializado;
 
-    public double Tensao { get; private set; }
-
     private async Task Conectar()
     {
         await sensor.Conectar();
-        Tensao = sensor.LerTensao();
-        if (Tensao > 0) Inicializado?.Invoke(this, EventArgs.Empty);
+        if (sensor.LerTensao() > 0) Inicializado?.Invoke(this, EventArgs.Empty);
     }
 }
