@@ -31,7 +31,7 @@ public class ConfiguracaoEDadosTestes
     }
 
     [AvaloniaFact]
-    public async Task Pagina_da_antena_mostra_a_correcao_do_realinhamento_feito_no_mapa()
+    public async Task Pagina_da_antena_mostra_a_correcao_do_realinhamento_e_o_voltar_de_uma_pagina_volta_ao_mapa()
     {
         var programa = await Programa.AbrirGuia("Guia 2D");
         await programa.Clicar("Realinhar");
@@ -46,6 +46,14 @@ public class ConfiguracaoEDadosTestes
         Assert.Contains("0.20 m", programa.Textos);
         Assert.Contains("0.10 m", programa.Textos);
         Assert.Contains("1.20 m", programa.Textos);
+
+        await programa.Clicar("Alternar");
+        await programa.Clicar("Voltar");
+        await programa.Clicar("Veículo");
+        await programa.Clicar("Setup Veículo");
+        await programa.Clicar("Voltar");
+        Assert.Single(programa.Janela.GetVisualDescendants().OfType<ApresentacaoNavegacaoGuia2D>(), t => t.IsEffectivelyVisible);
+        Assert.True(programa.Sessao.Ativa);
     }
 
     [AvaloniaFact]

@@ -6,14 +6,15 @@ namespace Solribex.Maquina.Controladores.GuideConfiguracao.Apresentacao.View;
 
 /// <summary>
 /// Modelo das páginas de configuração e de dados: um título e linhas de nome e valor, e o botão Voltar,
-/// que volta à tela anterior.
+/// que volta à tela anterior, ou faz o Voltar da tela que mostra a página, quando ela o dá.
 /// </summary>
 public abstract class ModeloApresentacaoPaginaConfiguracao(Navegador navegador) : INotifyPropertyChanged
 {
     public event PropertyChangedEventHandler PropertyChanged;
 
     public bool ShowVoltar { get; set; } = true;
-    public Comando BtnVoltar => new(navegador.Voltar);
+    public Action Voltar { get; set; }
+    public Comando BtnVoltar => new(Voltar ?? navegador.Voltar);
     public string Titulo { get; private set; }
     public IReadOnlyList<KeyValuePair<string, string>> Linhas { get; private set; } = [];
 

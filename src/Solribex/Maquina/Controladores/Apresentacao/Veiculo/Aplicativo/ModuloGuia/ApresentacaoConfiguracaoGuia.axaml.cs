@@ -83,6 +83,12 @@ public partial class ApresentacaoConfiguracaoGuia : UserControl<ModeloApresentac
         apresentacaoConfiguracaoSecaoVeiculo.ModeloApresentacao.ShowVoltar = false;
         apresentacaoConfiguracaoDeslocamentoImplementoY.ModeloApresentacao.ShowVoltar = false;
 
+        // The pages that show their back button go back the way the side menu's Voltar goes.
+        apresentacaoConfiguracaoVeiculoVeiculo.ModeloApresentacao.Voltar = () => ModeloApresentacao.BtnVoltar.Execute(null);
+        apresentacaoConfiguracaoBarraDeLuzVeiculo.ModeloApresentacao.Voltar = () => ModeloApresentacao.BtnVoltar.Execute(null);
+        apresentacaoConfiguracaoRelatorio.ModeloApresentacao.Voltar = () => ModeloApresentacao.BtnVoltar.Execute(null);
+        apresentacaoListaDeAlarmesVeiculoGuia.ModeloApresentacao.Voltar = () => ModeloApresentacao.BtnVoltar.Execute(null);
+
         // Menu Superior Esquerdo
         ListaBotoesMenuSub.Add(new EstruturaMenus("VeiculoMenu", "Veículo", GuideResources.IconVeiculo, FuncaoVeiculoMenu, false));
         ListaBotoesMenuSub.Add(new EstruturaMenus("SetupVeiculo", "Setup Veículo", GuideResources.IconSistema,
