@@ -154,7 +154,7 @@ public class Guia2DTestes
     }
 
     [AvaloniaFact]
-    public async Task Linhas_e_bordadura_importadas_da_pasta_de_dados_e_linha_guardada_apagada_com_confirmacao()
+    public async Task Linhas_e_bordadura_importadas_da_pasta_de_dados_e_linhas_guardadas_redesenhadas_ao_fechar_e_apagadas_com_confirmacao()
     {
         var programa = await Programa.AbrirGuia("Guia 2D");
         var dados = Solribex.Maquina.Controladores.ModeloAplicacao.Veiculo.Registro.PastaDados;
@@ -177,6 +177,10 @@ public class Guia2DTestes
         Assert.Equal(new Point(0, 0), programa.Modelo.Bordadura[^1]);
         Assert.True(programa.Modelo.BordaduraCriada);
 
+        await programa.Clicar("ButtonMenuDireito");
+        await programa.Clicar("Gerenciar AB");
+        await programa.Clicar("Fechar");
+        Assert.Equal([new Point(0, 0), new Point(0, 100)], programa.Modelo.Linhas.Last());
         await programa.Clicar("ButtonMenuDireito");
         await programa.Clicar("Gerenciar AB");
         programa.Lista.SelectedIndex = 0;

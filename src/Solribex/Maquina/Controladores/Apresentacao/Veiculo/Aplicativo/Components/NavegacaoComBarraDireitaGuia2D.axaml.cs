@@ -338,6 +338,7 @@ public partial class NavegacaoComBarraDireitaGuia2D : UserControl<ModeloApresent
     private void FecharGerenciarAb_OnTapped(object sender, TappedEventArgs e)
     {
         PopUpGerenciarAb.IsVisible = false;
+        ModeloApresentacao.ModeloAplicacaoControladorVeiculoGuia.ShowAllLines = true;
     }
 
     private void FecharImportarBordadura_OnTapped(object sender, TappedEventArgs e)
@@ -559,6 +560,7 @@ public partial class NavegacaoComBarraDireitaGuia2D : UserControl<ModeloApresent
     {
         PopupBufferBordadura.IsVisible = false;
         PopUpGerenciarAb.IsVisible = false;
+        ModeloApresentacao.ModeloAplicacaoControladorVeiculoGuia.ShowAllLines = true;
         PopUpImportarBordadura.IsVisible = false;
         PopUpImportarLinhaAb.IsVisible = false;
     }
