@@ -11,9 +11,9 @@ public class ControladorVeiculo
     private double angulo;
 
     public string NumeroSerie { get; } = "VT-7731-SIM";
-    public double RaioTrajeto { get; set; } = 60;
+    public double RaioTrajeto { get; } = 60;
     public double Velocidade { get; set; } = 3;
-    public double VelocidadeMaxima { get; set; } = 8;
+    public double VelocidadeMaxima { get; } = 8;
     public bool Conectado { get; private set; }
     public double X { get; private set; }
     public double Y { get; private set; }

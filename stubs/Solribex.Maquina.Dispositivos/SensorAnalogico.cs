@@ -1,11 +1,10 @@
-// Stand-in for the analog sensor device: one input channel (volts) that reads the implement's height
-// from the position of the simulated lift, ready once connected.
+// Stand-in for the analog sensor device: one input channel (volts) that reads the implement down (0.5 V)
+// once connected.
 namespace Solribex.Maquina.Dispositivos;
 
 public class SensorAnalogico
 {
     public bool Conectado { get; private set; }
-    public double AlturaImplemento { get; set; }
 
     public async Task Conectar()
     {
@@ -13,6 +12,6 @@ public class SensorAnalogico
         Conectado = true;
     }
 
-    /// <summary>0.5 V with the implement down, plus 2 V for each metre it is raised, clipped at 4.5 V.</summary>
-    public double LerTensao() => Conectado ? Math.Min(4.5, 0.5 + 2 * AlturaImplemento) : 0;
+    /// <summary>0.5 V, the implement down, once connected; 0 V before.</summary>
+    public double LerTensao() => Conectado ? 0.5 : 0;
 }

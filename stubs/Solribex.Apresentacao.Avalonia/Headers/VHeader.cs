@@ -1,4 +1,4 @@
-// Stand-in for the maker's control library (Solribex.Apresentacao.Avalonia): the top status bar, logo button on the left and two texts beside it (Tema.axaml).
+// Stand-in for the maker's control library (Solribex.Apresentacao.Avalonia): the top status bar, logo button on the left and its text beside it (Tema.axaml).
 using Avalonia;
 using Avalonia.Controls.Primitives;
 using Avalonia.Layout;
@@ -24,8 +24,7 @@ public class VHeader : TemplatedControl
         VButtonNormalBackgroundProperty = R<IBrush>("VButtonNormalBackground", Brushes.Transparent),
         VButtonPressedBackgroundProperty = R<IBrush>("VButtonPressedBackground", Brushes.Transparent);
     public static readonly StyledProperty<string>
-        VFirstTextProperty = R<string>("VFirstText"),
-        VSecondTextProperty = R<string>("VSecondText");
+        VFirstTextProperty = R<string>("VFirstText");
     public static readonly StyledProperty<bool>
         VIsFirstTextVisibleProperty = R("VIsFirstTextVisible", true),
         VIsSecondTextVisibleProperty = R("VIsSecondTextVisible", true);
@@ -37,7 +36,6 @@ public class VHeader : TemplatedControl
     public double VHeaderHeight { get => GetValue(VHeaderHeightProperty); set => SetValue(VHeaderHeightProperty, value); }
     public IBrush VHeaderBackground { get => GetValue(VHeaderBackgroundProperty); set => SetValue(VHeaderBackgroundProperty, value); }
     public string VFirstText { get => GetValue(VFirstTextProperty); set => SetValue(VFirstTextProperty, value); }
-    public string VSecondText { get => GetValue(VSecondTextProperty); set => SetValue(VSecondTextProperty, value); }
     public IBrush VFirstTextForeground { get => GetValue(VFirstTextForegroundProperty); set => SetValue(VFirstTextForegroundProperty, value); }
     public bool VIsFirstTextVisible { get => GetValue(VIsFirstTextVisibleProperty); set => SetValue(VIsFirstTextVisibleProperty, value); }
     public bool VIsSecondTextVisible { get => GetValue(VIsSecondTextVisibleProperty); set => SetValue(VIsSecondTextVisibleProperty, value); }

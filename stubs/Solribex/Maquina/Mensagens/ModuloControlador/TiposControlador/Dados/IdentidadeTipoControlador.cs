@@ -1,3 +1,4 @@
+// Stand-in for the maker's machine messages (Solribex.Maquina.Mensagens): the identities of an application type and of a controller.
 namespace Solribex.Maquina.Mensagens.ModuloControlador.TiposControlador.Dados;
 
 public record IdentidadeTipoAplicacao(string Nome);

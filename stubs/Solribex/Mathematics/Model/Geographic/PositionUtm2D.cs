@@ -1,3 +1,4 @@
+// Stand-in for the maker's mathematics library (Solribex.Mathematics): a plane UTM position in metres.
 using Solribex.Mathematics.Model.Dimensions.Length;
 
 namespace Solribex.Mathematics.Model.Geographic;

@@ -1,3 +1,4 @@
+// Stand-in for the device session: holds the vehicle controller, connects it at start and ends it on leaving a guidance module.
 using Solribex.Maquina.Dispositivos;
 
 namespace Solribex.Maquina.Mensagens.ModuloOperacao.SessoesDoDispositivo.Dados;
