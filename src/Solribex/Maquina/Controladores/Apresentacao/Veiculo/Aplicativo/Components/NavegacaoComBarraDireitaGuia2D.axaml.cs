@@ -337,8 +337,7 @@ public partial class NavegacaoComBarraDireitaGuia2D : UserControl<ModeloApresent
 
     private void FecharGerenciarAb_OnTapped(object sender, TappedEventArgs e)
     {
-        PopUpGerenciarAb.IsVisible = false;
-        ModeloApresentacao.ModeloAplicacaoControladorVeiculoGuia.ShowAllLines = true;
+        HidePopups();
     }
 
     private void FecharImportarBordadura_OnTapped(object sender, TappedEventArgs e)
@@ -554,7 +553,8 @@ public partial class NavegacaoComBarraDireitaGuia2D : UserControl<ModeloApresent
     }
 
     /// <summary>
-    /// Hides every popup so that at most one import or management popup is open at a time.
+    /// Hides every popup so that at most one import or management popup is open at a time, and draws
+    /// again the saved lines that the AB manager popup hides.
     /// </summary>
     private void HidePopups()
     {
