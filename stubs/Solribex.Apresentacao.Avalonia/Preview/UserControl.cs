@@ -16,7 +16,7 @@ public interface ITela
     void Abrir(object parametro);
 }
 
-public class UserControl<TModel, TParam, TResult> : global::Avalonia.Controls.UserControl, ITela, IDisposable
+public class UserControl<TModel, TParam, TResult> : global::Avalonia.Controls.UserControl, ITela
     where TModel : class
 {
     public UserControl()
@@ -33,13 +33,5 @@ public class UserControl<TModel, TParam, TResult> : global::Avalonia.Controls.Us
         {
             modelo.ReceberParametro(valor);
         }
-    }
-
-    /// <summary>
-    /// Called by the screens on every menu change. The stand-in holds no resources of its own, so the
-    /// screen and its model stay in use afterwards.
-    /// </summary>
-    public void Dispose()
-    {
     }
 }

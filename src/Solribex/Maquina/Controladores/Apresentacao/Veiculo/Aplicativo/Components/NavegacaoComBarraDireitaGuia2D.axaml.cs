@@ -273,7 +273,7 @@ public partial class NavegacaoComBarraDireitaGuia2D : UserControl<ModeloApresent
         {
             ExibirRealinharLinhas = true;
             ExibirRealinharBordadura = false;
-            ExibirManobra = false;
+            ExibirManobra = exibirOcultarManobra = false;
             RestarCloseTimer();
         }
         else
@@ -294,7 +294,7 @@ public partial class NavegacaoComBarraDireitaGuia2D : UserControl<ModeloApresent
     private Task FuncaoRealinharBordaduraMenu()
     {
         ExibirRealinharBordadura = true;
-        ExibirManobra = false;
+        ExibirManobra = exibirOcultarManobra = false;
         ExibirRealinharLinhas = false;
         RestarCloseTimer();
         return Task.CompletedTask;
@@ -308,7 +308,7 @@ public partial class NavegacaoComBarraDireitaGuia2D : UserControl<ModeloApresent
 
     /// <summary>
     /// Here open/closed is tracked by exibirOcultarManobra, not by ExibirManobra. Both are set
-    /// together in this menu's open and close paths.
+    /// together in this menu's open and close paths, and both are cleared when a realign panel opens.
     /// </summary>
     private Task FuncaoManobraMenu()
     {

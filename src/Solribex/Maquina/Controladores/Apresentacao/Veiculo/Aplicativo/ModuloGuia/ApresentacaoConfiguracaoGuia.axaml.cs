@@ -286,7 +286,6 @@ public partial class ApresentacaoConfiguracaoGuia : UserControl<ModeloApresentac
         {
             item.IsVisible = false;
         }
-        Dispose();
     }
 
     /// <summary>

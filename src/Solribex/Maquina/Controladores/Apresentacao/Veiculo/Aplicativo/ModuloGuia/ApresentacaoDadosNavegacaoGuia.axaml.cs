@@ -156,8 +156,6 @@ public partial class ApresentacaoDadosNavegacaoGuia : UserControl<ModeloApresent
     {
         foreach (var botao in ListaBotoesMenuSub)
             botao.IsVisible = false;
-
-        Dispose();
     }
     #endregion
 
