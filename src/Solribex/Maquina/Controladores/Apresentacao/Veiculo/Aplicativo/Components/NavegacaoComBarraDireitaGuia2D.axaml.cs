@@ -273,7 +273,7 @@ public partial class NavegacaoComBarraDireitaGuia2D : UserControl<ModeloApresent
         {
             ExibirRealinharLinhas = true;
             ExibirRealinharBordadura = false;
-            ExibirManobra = exibirOcultarManobra = false;
+            FuncaoFecharMenuManobra();
             RestarCloseTimer();
         }
         else
@@ -294,7 +294,7 @@ public partial class NavegacaoComBarraDireitaGuia2D : UserControl<ModeloApresent
     private Task FuncaoRealinharBordaduraMenu()
     {
         ExibirRealinharBordadura = true;
-        ExibirManobra = exibirOcultarManobra = false;
+        FuncaoFecharMenuManobra();
         ExibirRealinharLinhas = false;
         RestarCloseTimer();
         return Task.CompletedTask;
@@ -308,7 +308,7 @@ public partial class NavegacaoComBarraDireitaGuia2D : UserControl<ModeloApresent
 
     /// <summary>
     /// Here open/closed is tracked by exibirOcultarManobra, not by ExibirManobra. Both are set
-    /// together in this menu's open and close paths, and both are cleared when a realign panel opens.
+    /// together in this menu's open and close paths; opening a realign panel closes it through the same path.
     /// </summary>
     private Task FuncaoManobraMenu()
     {

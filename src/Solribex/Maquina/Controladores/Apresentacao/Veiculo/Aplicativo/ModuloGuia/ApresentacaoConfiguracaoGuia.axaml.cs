@@ -84,10 +84,11 @@ public partial class ApresentacaoConfiguracaoGuia : UserControl<ModeloApresentac
         apresentacaoConfiguracaoDeslocamentoImplementoY.ModeloApresentacao.ShowVoltar = false;
 
         // The pages that show their back button go back the way the side menu's Voltar goes.
-        apresentacaoConfiguracaoVeiculoVeiculo.ModeloApresentacao.Voltar = () => ModeloApresentacao.BtnVoltar.Execute(null);
-        apresentacaoConfiguracaoBarraDeLuzVeiculo.ModeloApresentacao.Voltar = () => ModeloApresentacao.BtnVoltar.Execute(null);
-        apresentacaoConfiguracaoRelatorio.ModeloApresentacao.Voltar = () => ModeloApresentacao.BtnVoltar.Execute(null);
-        apresentacaoListaDeAlarmesVeiculoGuia.ModeloApresentacao.Voltar = () => ModeloApresentacao.BtnVoltar.Execute(null);
+        Action voltar = () => ModeloApresentacao.BtnVoltar.Execute(null);
+        apresentacaoConfiguracaoVeiculoVeiculo.ModeloApresentacao.Voltar = voltar;
+        apresentacaoConfiguracaoBarraDeLuzVeiculo.ModeloApresentacao.Voltar = voltar;
+        apresentacaoConfiguracaoRelatorio.ModeloApresentacao.Voltar = voltar;
+        apresentacaoListaDeAlarmesVeiculoGuia.ModeloApresentacao.Voltar = voltar;
 
         // Menu Superior Esquerdo
         ListaBotoesMenuSub.Add(new EstruturaMenus("VeiculoMenu", "Veículo", GuideResources.IconVeiculo, FuncaoVeiculoMenu, false));
