@@ -12,7 +12,6 @@ using Solribex.Maquina.Controladores.ModeloAplicacao.Veiculo.Enums;
 using Solribex.Maquina.Controladores.Apresentacao.Veiculo.Configuracao.Assets;
 using Solribex.Maquina.Controladores.ModeloAplicacao.Veiculo.ModeloAplicacaoControlador;
 using Solribex.Maquina.Controladores.ModeloApresentacao.Aplicativos.Veiculo.ModuloGuia;
-using PreviewModeloAplicacaoControladorVeiculo = Solribex.Maquina.Controladores.Apresentacao.Veiculo.Aplicativo.Components.NavegacaoComBarraDireitaGuia3D;
 
 namespace Solribex.Maquina.Controladores.Apresentacao.Veiculo.Aplicativo.Components;
 
@@ -76,9 +75,9 @@ public partial class NavegacaoComBarraDireitaGuia3D
             ModeloApresentacao.ModeloAplicacaoControladorVeiculoGuia.ComandoCancelarBordadura.Execute(null);
             // After a confirmed cancel the menu returns to its idle layout: Create is visible,
             // Finish and Paused are hidden, and the pause button is set visible.
-            BotoesMenuDireita[menuDireitoIndexDictionary[nameof(PreviewModeloAplicacaoControladorVeiculo.PausarBordadura)]].IsVisible = true;
-            BotoesMenuDireita[menuDireitoIndexDictionary[nameof(PreviewModeloAplicacaoControladorVeiculo.PausadaBordadura)]].IsVisible = false;
-            BotoesMenuDireita[menuDireitoIndexDictionary[nameof(PreviewModeloAplicacaoControladorVeiculo.FinalizarBordadura)]].IsVisible = false;
+            BotoesMenuDireita[menuDireitoIndexDictionary[nameof(PausarBordadura)]].IsVisible = true;
+            BotoesMenuDireita[menuDireitoIndexDictionary[nameof(PausadaBordadura)]].IsVisible = false;
+            BotoesMenuDireita[menuDireitoIndexDictionary[nameof(FinalizarBordadura)]].IsVisible = false;
             BotoesMenuDireita[menuDireitoIndexDictionary[nameof(CriarBordadura)]].IsVisible = true;
         }
     }
@@ -159,10 +158,10 @@ public partial class NavegacaoComBarraDireitaGuia3D
         // BufferBordadura is assigned before the start command runs, so the recording starts with
         // the chosen side.
         ModeloApresentacao.ModeloAplicacaoControladorVeiculoGuia.ComandoIniciarBordadura.Execute(null);
-        BotoesMenuDireita[menuDireitoIndexDictionary[nameof(PreviewModeloAplicacaoControladorVeiculo.FinalizarBordadura)]].IsVisible = true;
-        BotoesMenuDireita[menuDireitoIndexDictionary[nameof(PreviewModeloAplicacaoControladorVeiculo.CriarBordadura)]].IsVisible = false;
-        BotoesMenuDireita[menuDireitoIndexDictionary[nameof(PreviewModeloAplicacaoControladorVeiculo.PausarBordadura)]].IsVisible = true;
-        BotoesMenuDireita[menuDireitoIndexDictionary[nameof(PreviewModeloAplicacaoControladorVeiculo.PausadaBordadura)]].IsVisible = false;
+        BotoesMenuDireita[menuDireitoIndexDictionary[nameof(FinalizarBordadura)]].IsVisible = true;
+        BotoesMenuDireita[menuDireitoIndexDictionary[nameof(CriarBordadura)]].IsVisible = false;
+        BotoesMenuDireita[menuDireitoIndexDictionary[nameof(PausarBordadura)]].IsVisible = true;
+        BotoesMenuDireita[menuDireitoIndexDictionary[nameof(PausadaBordadura)]].IsVisible = false;
         PopupBufferBordadura.IsVisible = false;
         MenuDireito.IsPaneOpen = true;
     }
@@ -184,10 +183,10 @@ public partial class NavegacaoComBarraDireitaGuia3D
     {
         Dispatcher.UIThread.Post(() => 
         {
-            BotoesMenuDireita[menuDireitoIndexDictionary[nameof(PreviewModeloAplicacaoControladorVeiculo.FinalizarBordadura)]].IsVisible = false;
+            BotoesMenuDireita[menuDireitoIndexDictionary[nameof(FinalizarBordadura)]].IsVisible = false;
             BotoesMenuDireita[menuDireitoIndexDictionary[nameof(CriarBordadura)]].IsVisible = true;
-            BotoesMenuDireita[menuDireitoIndexDictionary[nameof(PreviewModeloAplicacaoControladorVeiculo.PausarBordadura)]].IsVisible = true;
-            BotoesMenuDireita[menuDireitoIndexDictionary[nameof(PreviewModeloAplicacaoControladorVeiculo.PausadaBordadura)]].IsVisible = false;
+            BotoesMenuDireita[menuDireitoIndexDictionary[nameof(PausarBordadura)]].IsVisible = true;
+            BotoesMenuDireita[menuDireitoIndexDictionary[nameof(PausadaBordadura)]].IsVisible = false;
 
         });
     }
