@@ -23,10 +23,10 @@ public class ApresentacaoTelaInicialVeiculo : UserControl<ModeloApresentacaoTela
     {
         base.OnLoaded(e);
         ModeloApresentacao.ObterStrings();
-        var StatusBarTop = TopLevel.GetTopLevel(this)?.InsetsManager;
-        if (StatusBarTop != null)
+        var insetsManager = TopLevel.GetTopLevel(this)?.InsetsManager;
+        if (insetsManager != null)
         {
-            StatusBarTop.IsSystemBarVisible = false;
+            insetsManager.IsSystemBarVisible = false;
         }
     }
 
