@@ -1,3 +1,4 @@
+using Solribex;
 using Solribex.Maquina.Controladores.Apresentacao.Veiculo.Aplicativo.ModuloGuia;
 using Solribex.Maquina.Controladores.GuideConfiguracao.Apresentacao.View;
 using Solribex.Maquina.Controladores.ModeloApresentacao.Aplicativos.Veiculo.ModuloGuia;
@@ -58,7 +59,7 @@ public partial class ApresentacaoVeiculoGuia2D : Solribex.Apresentacao.Avalonia.
                 Guia2D.IsVisible = false;
                 break;
             case TelasVeiculoGuia.TelaApresentacaoOpcoesControlador:
-                await Solribex.TaskExtensions.WithSync(ModeloApresentacao.FuncaoVoltar());
+                await ModeloApresentacao.FuncaoVoltar().WithSync();
                 ModeloApresentacao.ComandoFinalizar.Execute(null);
                 break;
         }

@@ -1,6 +1,7 @@
 using System;
 using Avalonia.Controls;
 using Avalonia.Interactivity;
+using Solribex;
 using Solribex.Maquina.Controladores.Apresentacao.Veiculo.Aplicativo.ModuloGuia;
 using Solribex.Maquina.Controladores.GuideConfiguracao.Apresentacao.View;
 using Solribex.Maquina.Controladores.ModeloApresentacao.Aplicativos.Veiculo.InicializacaoDados;
@@ -97,7 +98,7 @@ public partial class ApresentacaoVeiculoGuia3D : Solribex.Apresentacao.Avalonia.
                 break;
             case TelasVeiculoGuia.TelaApresentacaoOpcoesControlador:
                 // Going back must finish before the session is shut down.
-                await Solribex.TaskExtensions.WithSync(ModeloApresentacao.FuncaoVoltar());
+                await ModeloApresentacao.FuncaoVoltar().WithSync();
                 ModeloApresentacao.ComandoFinalizar.Execute(null);
                 break;
         }
